@@ -19,7 +19,7 @@ public class menuSpin : MonoBehaviour {
 	void Start ()
 	{
 
-		sc = thegame.sceneInt;
+		sc = scene.GunInt;
 		
 		Vector3 leftBottom = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, -1));
 		leftBottom.z = -1;
@@ -32,7 +32,7 @@ public class menuSpin : MonoBehaviour {
 		
 		rotationTime = 1;
 		// Each scene step is 32.7 degrees, so scene 2 starts at 65.4.
-		rotacijaFloat = (float)thegame.sceneInt * 32.7f;
+		rotacijaFloat = (float)scene.GunInt * 32.7f;
 		splash = true;
 		_sceneLoad = false;
 
@@ -50,10 +50,10 @@ public class menuSpin : MonoBehaviour {
 			StartCoroutine("SceneLoad");
 		}
 
-		if(thegame.sceneInt != sc)
+		if(scene.GunInt != sc)
 		{
 
-			sc = thegame.sceneInt;
+			sc = scene.GunInt;
 
 		}
 		
