@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const float FrameTime = 1f / 30;
-		public static int frame;
+		static int frame;
 		public static bool quit;
 		public static List<GameObject> live = new List<GameObject>();
 		static List<(string name, Action build)> levels = new List<(string, Action)>();
