@@ -138,11 +138,13 @@ namespace UnityEngine
 					Call(b, on ? "OnEnable" : "OnDisable");
 			}
 			if (!on)
-				routines.ForEach(r => r.done |= r.owner.gameObject == g);
+				StopAll(g);
 			foreach (var child in g.transform.children.ToList())
 				if (child.gameObject.activeSelf)
 					Switch(child.gameObject, on);
 		}
+
+		static void StopAll(GameObject g) => routines.ForEach(r => r.done |= r.owner.gameObject == g);
 
 		internal static void Destroy(GameObject g) => doomed.Add(g);
 
@@ -150,7 +152,7 @@ namespace UnityEngine
 		{
 			g.destroyed = true;
 			live.Remove(g);
-			routines.ForEach(r => r.done |= r.owner.gameObject == g);
+			StopAll(g);
 			invokes.RemoveAll(i => i.owner.gameObject == g);
 			foreach (var child in g.transform.children.ToList())
 				Kill(child.gameObject);
