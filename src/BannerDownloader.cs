@@ -84,10 +84,13 @@ public class BannerDownloader : MonoBehaviour
 		if (string.IsNullOrEmpty(tmpWWW.error))
 		{
 			UnityEngine.Debug.Log(tmpWWW.url + "MY SIZE IS " + (tmpWWW.bytesDownloaded / 1024f) + "Kb");
-			Texture2D tmp = new Texture2D(tmpWWW.texture.width, tmpWWW.texture.height, TextureFormat.ARGB32, false);
+			// Each read of texture makes a new one, so it is read once and destroyed after use.
+			Texture2D downloaded = tmpWWW.texture;
+			Texture2D tmp = new Texture2D(downloaded.width, downloaded.height, TextureFormat.ARGB32, false);
 			tmpWWW.LoadImageIntoTexture(tmp);
 			tmp.Apply();
-			bannerSprites.Add(Sprite.Create(tmp, new Rect(0f, 0f, tmpWWW.texture.width, tmpWWW.texture.height), Vector2.one * 0.5f, 100f));
+			bannerSprites.Add(Sprite.Create(tmp, new Rect(0f, 0f, downloaded.width, downloaded.height), Vector2.one * 0.5f, 100f));
+			Destroy(downloaded);
 		}
 		// Counted on failure too, so one bad image does not stall the wait.
 		downloadCounter++;

@@ -23,6 +23,7 @@ public class _gplay : MonoBehaviour
 	public void gps_login_logoff(){
 		if (Social.localUser.authenticated){
 			((PlayGamesPlatform)Social.Active).SignOut();
+			gps_drawGraphic();
 		}else{
 			Social.localUser.Authenticate((bool success) => {
 				gps_drawGraphic();

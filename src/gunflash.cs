@@ -28,11 +28,15 @@ public class gunflash : MonoBehaviour {
 
 		if(guncontrol.fireend)
 		{
-			// Clearing the flag here means one flag gives exactly one flash.
-			guncontrol.fireend = false;
 			firesprite();
 			
 		}
+	}
+
+	void LateUpdate()
+	{
+		// Cleared after every Update has seen it, so one flag gives exactly one flash and one shake.
+		guncontrol.fireend = false;
 	}
 
 	public void firesprite()

@@ -14,7 +14,7 @@ public class gunshake : MonoBehaviour {
 	void Update()
 	{
 
-		// Sees the flag only if this Update runs before gunflash clears it in the same frame.
+		// gunflash clears the flag in LateUpdate, after this Update has seen it.
 		if(guncontrol.fireend)
 		{
 			

@@ -86,6 +86,8 @@ namespace UnityEngine
 				if (!r.done && r.ready())
 					Step(r);
 			routines.RemoveAll(r => r.done);
+			foreach (var b in scripts.Where(b => b.started && Runs(b)))
+				Call(b, "LateUpdate");
 			foreach (var i in invokes.Where(i => i.due <= Time.time + 1e-4f).ToList())
 			{
 				invokes.Remove(i);
@@ -237,7 +239,11 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static void Destroy(Object obj) => Engine.Destroy((GameObject)obj);
+		public static void Destroy(Object obj)
+		{
+			if (obj is GameObject g)
+				Engine.Destroy(g);
+		}
 
 		public override string ToString() => GetType().Name;
 	}

@@ -108,6 +108,12 @@ public class GunTests : GameTest
 		Assert.Equal("gunshake", Get<Animator>("gun").state);
 		Assert.Equal(1, PlayGamesPlatform.Instance.best["YOUR_LEADERBOARD_ID"]);
 		Assert.Equal(1, PlayerPrefs.GetInt("ukupnometkova"));
+		// The flash's Update now runs before the shake's.
+		var gun = Obj("gun");
+		Engine.live.Remove(gun);
+		Engine.live.Add(gun);
+		Run("wait 1", "tap trigger");
+		Assert.Equal("gunshake", Get<Animator>("gun").state);
 	}
 
 	[Fact]
