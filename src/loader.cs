@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class loader : MonoBehaviour {
 
-	GameObject Goat;
+	GameObject startMenu;
 	
 	// Use this for initialization
 	void Start ()
@@ -23,11 +23,11 @@ public class loader : MonoBehaviour {
 	{
 
 		// ova e za ulcijaete od InGamePanel, menuot da se iskluci mora da ne bi go frlilo volkot preku StartMenu. 
-		Goat = GameObject.Find("StartMenu(Clone)");
+		startMenu = GameObject.Find("StartMenu(Clone)");
 		
-		if(Goat != null)
+		if(startMenu != null)
 		{
-			Goat.SetActive(false);
+			startMenu.SetActive(false);
 		}
 		
 	}
@@ -36,9 +36,9 @@ public class loader : MonoBehaviour {
 	{
 		Debug.Log("test");
 
-		if(Goat != null)
+		if(startMenu != null)
 		{
-			Goat.SetActive(true);
+			startMenu.SetActive(true);
 		}
 	}
 }

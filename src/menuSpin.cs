@@ -26,9 +26,9 @@ public class menuSpin : MonoBehaviour {
 		guiObj.transform.position = leftBottom;
 		
 		
-		Vector3 rightBottom = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, -1));
-		rightBottom.z = -1;
-		guiObjDesno.transform.position = rightBottom;
+		Vector3 rightTop = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, -1));
+		rightTop.z = -1;
+		guiObjDesno.transform.position = rightTop;
 		
 		rotationTime = 1;
 		// Each scene step is 32.7 degrees, so scene 2 starts at 65.4.
