@@ -39,7 +39,7 @@ public class BannerDownloader : MonoBehaviour
 	{
 		// One shared WaitForSeconds is reused for every rotation step; intervalTime is read only
 		// here, so later Inspector changes have no effect.
-		waitTime = new WaitForSeconds((float)intervalTime);
+		waitTime = new WaitForSeconds(intervalTime);
 		StartCoroutine(getTxt());
 	}
 

@@ -34,7 +34,7 @@ public class gameControler : MonoBehaviour
 				{
 					// In the editor this call is skipped, so hasCameraPremission keeps its
 					// previous value.
-					hasCameraPremission = androidJavaObject.Call<bool>("HasCameraaPremission", new object[0]);
+					hasCameraPremission = androidJavaObject.Call<bool>("HasCameraaPremission");
 				}
 			}
 		}

@@ -32,7 +32,7 @@ public class menuSpin : MonoBehaviour {
 		
 		rotationTime = 1;
 		// Each scene step is 32.7 degrees, so scene 2 starts at 65.4.
-		rotacijaFloat = (float)scene.GunInt * 32.7f;
+		rotacijaFloat = scene.GunInt * 32.7f;
 		splash = true;
 		_sceneLoad = false;
 

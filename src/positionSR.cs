@@ -161,14 +161,12 @@ public class positionSR : MonoBehaviour {
 
 	IEnumerator firespritewait(){
 		
-		Vector3 temp1 = new Vector3(0.0f, .1f, 0.0f);
 		// Recoil lifts the hand 0.1 for 0.01 s, then drops it back by the same amount.
-		handObj.transform.position += temp1;
+		handObj.transform.position += new Vector3(0.0f, .1f, 0.0f);
 		fireSprite.GetComponent<SpriteRenderer>().enabled = true;
 		yield return new WaitForSeconds(.01f);
 		fireSprite.GetComponent<SpriteRenderer>().enabled = false;
-		Vector3 temp2 = new Vector3(0.0f, -.1f, 0.0f);
-		handObj.transform.position += temp2;
+		handObj.transform.position += new Vector3(0.0f, -.1f, 0.0f);
 	}
 	
 	IEnumerator animeplus()
@@ -207,7 +205,6 @@ public class positionSR : MonoBehaviour {
 			XxTemp = Input.acceleration.x / -50;
 			YYTemp = Input.acceleration.y / 50;
 			
-			Vector3 tempa = new Vector3(XxTemp, YYTemp);
 			
 			Vector3 pos = shootingRange.transform.position;
 
@@ -215,7 +212,7 @@ public class positionSR : MonoBehaviour {
 			pos.x = Mathf.Clamp(pos.x, -2, 2);
 			pos.y = Mathf.Clamp(pos.y, -2, 2);
 		
-			shootingRange.transform.position = tempa + pos;
+			shootingRange.transform.position = new Vector3(XxTemp, YYTemp) + pos;
 
 		}
 
@@ -233,14 +230,13 @@ public class positionSR : MonoBehaviour {
 			if(float.IsNaN(YYTemp)) { YYTemp = 0.0f; }
 
 		
-			Vector3 tempa = new Vector3(XxTemp, YYTemp);
 			
 			Vector3 pos = shootingRange.transform.position;
 			
 			pos.x = Mathf.Clamp(pos.x, -2, 2);
 			pos.y = Mathf.Clamp(pos.y, -2, 2);
 			
-			shootingRange.transform.position = tempa + pos;
+			shootingRange.transform.position = new Vector3(XxTemp, YYTemp) + pos;
 			
 		}
 		
